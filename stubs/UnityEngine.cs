@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine and its web player, not Unity itself: only the members that the scripts call, and the player's loop.
+// Stand-in for Unity and its web player: only what the scripts call, and the player's loop.
 using System.Collections;
 using System.Reflection;
 
@@ -86,6 +86,8 @@ namespace UnityEngine {
 		public static Resolution currentResolution;
 
 		public static void SetResolution(int width, int height, bool fullscreen) {
+			Screen.width = width;
+			Screen.height = height;
 		}
 	}
 
@@ -97,6 +99,7 @@ namespace UnityEngine {
 
 	public static class Input {
 		public static Vector2 mousePosition;
+		public static bool click;
 	}
 
 	public class GUIStyle {
@@ -105,13 +108,18 @@ namespace UnityEngine {
 
 	public static class GUI {
 		public static bool Button(Rect position, Texture2D image, GUIStyle style) {
-			return false;
+			Console.WriteLine("Button " + position);
+			bool clicked = Input.click;
+			Input.click = false;
+			return clicked;
 		}
 
 		public static void DrawTexture(Rect position, Texture2D image) {
+			Console.WriteLine("DrawTexture " + position);
 		}
 
 		public static void BeginGroup(Rect position) {
+			Console.WriteLine("BeginGroup " + position);
 		}
 
 		public static void EndGroup() {
@@ -119,7 +127,10 @@ namespace UnityEngine {
 	}
 
 	public static class PlayerPrefs {
+		public static Dictionary<string, string> values = new Dictionary<string, string>();
+
 		public static void SetString(string key, string value) {
+			values[key] = value;
 		}
 	}
 }

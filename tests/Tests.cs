@@ -5,7 +5,6 @@ using UnityEngine;
 using Xunit;
 
 public class Tests {
-	// Plays the start with a server on 127.0.0.1 for the game's servers; returns the request line that it got.
 	private static string Serve(params string[] args) {
 		byte[] body = new byte[100000];
 		Random.Shared.NextBytes(body);
@@ -16,7 +15,7 @@ public class Tests {
 			using TcpClient client = listener.AcceptTcpClient();
 			NetworkStream stream = client.GetStream();
 			string line = new StreamReader(stream).ReadLine();
-			stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n"));
+			stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n"));
 			stream.Write(body);
 			return line;
 		});
@@ -29,5 +28,19 @@ public class Tests {
 	[Fact]
 	public void LoadFileLoadsThePreview() {
 		Assert.Equal("GET http://www.studio.example/previews/game/asset/fp.unity3d HTTP/1.1", Serve("LoadFile"));
+	}
+
+	[Fact]
+	public void ClickLoadsTheSeasonFullScreen() {
+		PlayerPrefs.values.Clear();
+		Assert.Equal("GET http://games-en.example/webgames/Winter.unity3d HTTP/1.1", Serve("WebStartScene", "Winter", "EN"));
+		Assert.Equal(Screen.currentResolution.width, Screen.width);
+		Assert.Equal("True", PlayerPrefs.values["FPCanPlay"]);
+	}
+
+	[Fact]
+	public void LoadOnStartStaysInTheWindow() {
+		Assert.Equal("GET http://games-nl.example/webgames/Spring.unity3d HTTP/1.1", Serve("WebStartScene", "Spring", "NL", "onstart"));
+		Assert.NotEqual(Screen.currentResolution.width, Screen.width);
 	}
 }
